@@ -250,7 +250,7 @@ namespace GPX
                         // The offset is start minus current, so it is zero at the start point and
                         // becomes more negative along the range. The drift is removed linearly,
                         // and the start point is left untouched by this step.
-                        addElev = (start.GetDistanceFromStart().GetLength(start.Latitude) - adjWaypoint.GetDistanceFromStart().GetLength(adjWaypoint.Latitude)) * newElevUp;
+                        addElev = (start.GetTrackDistanceFromStart() - adjWaypoint.GetTrackDistanceFromStart()) * newElevUp;
                     }
                     else
                     {

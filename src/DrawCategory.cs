@@ -1,0 +1,14 @@
+namespace GPX
+{
+  /// <summary>
+  /// What an axis of the track view shows.
+  /// </summary>
+  public enum DrawCategory
+  {
+    Longitude,
+    Latitude,
+    Elevation,
+    Time,
+    Distance
+  }
+}
