@@ -137,6 +137,7 @@ namespace GPX
       }
       catch
       { }
+      label1.Text = String.Format( label1.Text, _PhotoInfo );
     }
 
     private void btnNo_Click( object sender, EventArgs e )
