@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -40,26 +41,61 @@ namespace GPX.Tests
     }
 
     /// <summary>
+    /// Runs action while a timer hands each form of type T that opens to answer, which must close
+    /// it; returns how many were answered.
+    /// </summary>
+    public static int AnswerForms<T>(Action action, Action<T> answer) where T : Form
+    {
+      return AnswerForms(f => f is T, f => answer((T)f), action);
+    }
+
+    /// <summary>
     /// Runs action while a timer closes every message box that opens, and returns their texts.
     /// </summary>
     public static List<string> AnswerMessageBoxes(Action action)
     {
       List<string> texts = new List<string>();
+      AnswerForms(f => f.GetType().Name == "MessageBoxForm", f =>
+      {
+        texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+        f.Close();
+      }, action);
+      return texts;
+    }
+
+    static int AnswerForms(Func<Form, bool> match, Action<Form> answer, Action action)
+    {
+      int answered = 0;
       Timer timer = new Timer { Interval = 100 };
       timer.Tick += delegate
       {
         foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
         {
-          if (f.GetType().Name != "MessageBoxForm")
-            continue;
-          texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-          f.Close();
+          if (f.Visible && match(f))
+          {
+            answered++;
+            answer(f);
+          }
         }
       };
       timer.Start();
       try { action(); }
       finally { timer.Dispose(); }
-      return texts;
+      return answered;
+    }
+
+    /// <summary>The form of type T that is open.</summary>
+    public static T Open<T>() where T : Form
+    {
+      return Application.OpenForms.OfType<T>().Single();
+    }
+
+    /// <summary>What the control paints.</summary>
+    public static Bitmap Render(Control control)
+    {
+      Bitmap bitmap = new Bitmap(control.Width, control.Height);
+      control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+      return bitmap;
     }
 
     /// <summary>A segment of the given points, seconds counted from 2026-08-01 10:00 UTC.</summary>
