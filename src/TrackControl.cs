@@ -89,7 +89,6 @@ namespace GPX
     public TrackSegment TrackSegment { get { return _TrackSegment; } set { _TrackSegment = value; _SelectedWaypoint = null; } }
     public TrackSegment PointsOfInterest { get { return _PointsOfInterest; } set { _PointsOfInterest = value; } }
     public List<PhotoInfo> Photos { get { return _Photos; } }
-    public WayPoint SelectedWaypoint { get { return _SelectedWaypoint; } }
 
     public bool DrawWaypoints { get { return _DrawWaypoints; } set { _DrawWaypoints = value; } }
     public bool DrawTrackLine { get { return _DrawTrackLine; } set { _DrawTrackLine = value; } }

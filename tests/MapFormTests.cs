@@ -141,7 +141,6 @@ namespace GPX.Tests
       typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
         .Invoke(_View, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)at.X + 2, (int)at.Y - 1, 0) });
 
-      Assert.Same(Point(3), _View.SelectedWaypoint);
       Assert.Equal(3m, Get<NumericUpDown>(form, "nudTo").Value);
       Assert.Equal("650", Get<TextBox>(form, "txtElevationTo").Text);
       Assert.Equal(1m, Get<NumericUpDown>(form, "nudFrom").Value);

@@ -26,6 +26,7 @@ namespace GPX.Tests
       Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
     }
 
+    /// <summary>Calling it runs the static constructor, before the test reaches Defaults.</summary>
     public static void UseOwnDataFolder()
     {
     }
