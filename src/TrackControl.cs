@@ -219,9 +219,10 @@ namespace GPX
       base.OnPaint(e);
       Graphics g = e.Graphics;
 
-      if (_ShowMap && File.Exists(Defaults.TrackControl_BitmapPath))
+      string mapPath = _ShowMap ? Defaults.TrackControl_BitmapPath : null;
+      if (mapPath != null && File.Exists(mapPath))
       {
-        using (Image map = Image.FromFile(Defaults.TrackControl_BitmapPath))
+        using (Image map = Image.FromFile(mapPath))
           g.DrawImageUnscaled(map, 0, 0);
         return;
       }
