@@ -86,6 +86,7 @@ namespace GPX
             this.btnOK.AllowAppearanceChanges = true;
             this.btnOK.BackColor = System.Drawing.Color.DodgerBlue;
             this.btnOK.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Bold);
+            this.btnOK.Location = new System.Drawing.Point(519, 11);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(104, 40);
             this.btnOK.TabIndex = 5;
