@@ -384,6 +384,7 @@ namespace GPX
         {
           this._WayPointsColor = colorDialog1.Color;
         }
+        colorDialog1.Dispose();
       }
       catch (System.Exception ex)
       {
@@ -404,6 +405,7 @@ namespace GPX
         {
           this._WayPointsHighlight = colorDialog1.Color;
         }
+        colorDialog1.Dispose();
       }
       catch (System.Exception ex)
       {
@@ -423,6 +425,7 @@ namespace GPX
         {
           this._TrackColor = colorDialog1.Color;
         }
+        colorDialog1.Dispose();
       }
       catch (System.Exception ex)
       {
@@ -443,6 +446,7 @@ namespace GPX
         {
           this._TrackColorHighlight = colorDialog1.Color;
         }
+        colorDialog1.Dispose();
       }
       catch (System.Exception ex)
       {
@@ -463,6 +467,7 @@ namespace GPX
         {
           this._PoIColor = colorDialog1.Color;
         }
+        colorDialog1.Dispose();
       }
       catch (System.Exception ex)
       {

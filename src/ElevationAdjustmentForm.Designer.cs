@@ -328,7 +328,7 @@ namespace GPX
             // 
             // ElevationAdjustmentForm
             // 
-            this.AcceptButton = this.btnFrom;
+            this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;

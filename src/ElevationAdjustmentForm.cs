@@ -188,11 +188,13 @@ namespace GPX
                 newElevTempFactor = 1;
                 // Read before the temperature branch, so a checked temperature option always
                 // overrides the typed factor.
-                Double.TryParse(txtFactor.Text, out newElevTempFactor); // optional, so no checks
+                if (!Double.TryParse(txtFactor.Text, out newElevTempFactor))
+                    newElevTempFactor = 1; // optional: an empty or unreadable factor scales nothing
                 Double temperature = 15;
                 if (rbtTemperature.Checked )
                 {
-                    Double.TryParse(txtTemperature.Text, out temperature);
+                    if (!Double.TryParse(txtTemperature.Text, out temperature))
+                        temperature = 15;
                     // Scales by absolute temperature against a 15 °C reference, with 0 °C taken as
                     // 273 K. For example, 30 °C gives 303 / 288 ≈ 1.052, so climbs above the start
                     // point grow by about 5 %.

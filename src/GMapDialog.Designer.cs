@@ -17,6 +17,17 @@ namespace GPX
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // Core.Instance outlives the dialog: the handlers attached in the constructor come off.
+                _Core.OnTileLoadComplete -= new GMap.NET.TileLoadComplete(_Core_OnTileLoadComplete);
+                _Core.OnCurrentPositionChanged -= new GMap.NET.CurrentPositionChanged(_Core_OnCurrentPositionChanged);
+                _Core.OnMapDrag -= new GMap.NET.MapDrag(_Core_OnMapDrag);
+                _Core.OnMapTypeChanged -= new GMap.NET.MapTypeChanged(_Core_OnMapTypeChanged);
+                _Core.OnMapZoomChanged -= new GMap.NET.MapZoomChanged(_Core_OnMapZoomChanged);
+                _Core.OnNeedInvalidation -= new GMap.NET.NeedInvalidation(_Core_OnNeedInvalidation);
+                _Core.OnTileLoadStart -= new GMap.NET.TileLoadStart(_Core_OnTileLoadStart);
+            }
             base.Dispose(disposing);
         }
 

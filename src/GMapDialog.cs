@@ -42,8 +42,8 @@ namespace GPX
             GMap.NET.GMaps.Instance.UseMemoryCache = true;
             GMap.NET.GMaps.Instance.UsePlacemarkCache = true;
 
-            // Core.Instance is shared. The handlers attached here stay on it for as long as it
-            // lives.
+            // Core.Instance is shared. The handlers attached here stay on it until the dialog is
+            // disposed.
             _Core = Core.Instance;
             _Core.MapType = GMap.NET.MapType.GoogleSatellite;
             _Core.Projection = new GMap.NET.Projections.MercatorProjection();
@@ -382,9 +382,9 @@ namespace GPX
                 }
                 finally
                 {
-                    // The shared brush comes from Brushes and must not be disposed. The font is
-                    // not disposed here.
+                    // The shared brush comes from Brushes and must not be disposed.
                     pen.Dispose();
+                    myFont.Dispose();
                     g.Dispose();
                 }
             }
@@ -519,22 +519,27 @@ namespace GPX
                             break;
                 }
             }
+            trailPen.Dispose(); trailTrackedPen.Dispose(); waypointPen1.Dispose(); waypointPen2.Dispose();
                 
         }
 
         /// <summary>
         /// The rendered picture is written to a fixed path for other views to read. After a failure
-        /// it waits one second and tries again, and it returns only once a save succeeds.
+        /// it waits one second and tries again, up to retries times; then the error is shown.
         /// </summary>
-        private void SaveBitmap() {
+        private void SaveBitmap(int retries = 3) {
             try {
                 if (_Bitmap != null) {
                     _Bitmap.Save(Defaults.TrackControl_BitmapPath, System.Drawing.Imaging.ImageFormat.Bmp);
                 }
             }
-            catch {
+            catch (Exception x) {
+                if (retries == 0) {
+                    Utils.HandleException(x);
+                    return;
+                }
                 Thread.Sleep(1000);
-                SaveBitmap();
+                SaveBitmap(retries - 1);
             }
         }
 

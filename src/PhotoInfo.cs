@@ -298,6 +298,10 @@ namespace GPX
 
     public void SaveAs( string fileName )
     {
+      // The metadata could not be read in the constructor, so there is nothing to write into.
+      if( _ExifFile == null )
+        throw new ApplicationException( "The photo holds no metadata that can be written!" );
+
       // Saves first, because writing the file would overwrite a last-write time set before it.
       _ExifFile.Save( fileName, false );
 

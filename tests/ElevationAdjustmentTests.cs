@@ -30,7 +30,10 @@ namespace GPX.Tests
       TrackSegment segment = Segment(new[] { 0, 0, 100d, 0 }, new[] { 0, 0, 130d, 100 }, new[] { 0, 0, 125d, 200 },
         new[] { 0, 0, 170d, 300 }, new[] { 0, 0, 180d, 400 });
       ElevationAdjustmentForm form = Show(segment, 2, 4, "200", "260");
-      Click(form, "btnOK");
+      // An empty factor scales nothing.
+      Get<RadioButton>(form, "rbtFactor").Checked = true;
+      Get<TextBox>(form, "txtFactor").Text = "";
+      Assert.Empty(AnswerMessageBoxes(() => Click(form, "btnOK")));
 
       // Recorded climb 40 m, wanted 60 m over 200 s: +0.1 m/s, then everything +70 m.
       Assert.Equal(new[] { 100d, 200, 205, 260, 180 }, Elevations(segment));

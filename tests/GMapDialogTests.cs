@@ -52,7 +52,11 @@ namespace GPX.Tests
 
     static GMapDialog Go(TrackSegment segment)
     {
-      GMapDialog dialog = Show(segment);
+      return Go(Show(segment));
+    }
+
+    static GMapDialog Go(GMapDialog dialog)
+    {
       Get<TextBox>(dialog, "txtLatitude").Text = "0";
       Get<TextBox>(dialog, "txtLongitude").Text = "0";
       Get<NumericUpDown>(dialog, "nudZoom").Value = 2;
@@ -70,7 +74,8 @@ namespace GPX.Tests
     {
       WriteTile(2, 1, 1, Color.Green);
       WriteTile(2, 2, 2, Color.Blue);
-      GMapDialog dialog = Go(Segment(new[] { 35, 50, 0d, 0 }, new[] { 35, 70, 0d, 10 }));
+      TrackSegment segment = Segment(new[] { 35, 50, 0d, 0 }, new[] { 35, 70, 0d, 10 });
+      GMapDialog dialog = Go(segment);
 
       // The 607x194 view centred on 0°/0° at zoom 2 takes tiles x 0..3, y 1..2; the picture
       // starts at tile (0, 1).
@@ -85,6 +90,23 @@ namespace GPX.Tests
         AssertColor(Color.Red, picture.GetPixel(track.X, track.Y - 256));
       }
       dialog.Close();
+
+      // A picture that cannot be saved shows its error after a few tries; the closed dialog no
+      // longer draws.
+      Bitmap closedPicture = Get<Bitmap>(dialog, "_Bitmap");
+      GMapDialog other = Show(segment);
+      Directory.CreateDirectory(Defaults.TrackControl_BitmapPath);
+      System.Threading.Thread unblock = new System.Threading.Thread(() =>
+      {
+        System.Threading.Thread.Sleep(5000);
+        Directory.Delete(Defaults.TrackControl_BitmapPath);
+      });
+      unblock.Start();
+      Assert.Single(AnswerMessageBoxes(() => Go(other)));
+      unblock.Join();
+      Click(other, "btnOK");
+      Assert.Same(closedPicture, Get<Bitmap>(dialog, "_Bitmap"));
+      other.Close();
     }
 
     [Fact]

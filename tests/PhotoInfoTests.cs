@@ -106,6 +106,13 @@ namespace GPX.Tests
       SetPosition(barePhoto);
       barePhoto.Save();
       AssertPosition(bare);
+
+      // A file whose metadata could not be read says so.
+      string noJpeg = Path.ChangeExtension(TestPhotos.Make(null), ".txt.jpg");
+      File.WriteAllText(noJpeg, "no picture");
+      PhotoInfo noJpegPhoto = new PhotoInfo(noJpeg, Offset);
+      SetPosition(noJpegPhoto);
+      Assert.Throws<ApplicationException>(() => noJpegPhoto.Save());
     }
 
     [Fact]
