@@ -3,7 +3,8 @@ namespace GPX
   public enum Direction
   {
     North,
-    South
+    South,
+    East
   }
 
   /// <summary>

@@ -119,7 +119,7 @@ namespace GPX
         }
 
         photo.Latitude = ToDegree(wayPoint.Latitude, Direction.North);
-        photo.Longitude = ToDegree(wayPoint.Longitude, Direction.South);
+        photo.Longitude = ToDegree(wayPoint.Longitude, Direction.East);
         photo.Save();
       }
       trackControl.Invalidate();

@@ -100,7 +100,7 @@ namespace GPX
           if( longitudeRef == GPSLongitudeRef.West )
             a = -(int)longitude.Degrees;
 
-          _Longitude = new Degree( a, ( int )longitude.Minutes, longitude.Seconds, Direction.South );
+          _Longitude = new Degree( a, ( int )longitude.Minutes, longitude.Seconds, Direction.East );
 
           _PreviouslyMapped = _PreviouslyMapped;
         }

@@ -74,7 +74,7 @@ namespace GPX.Tests
     static void SetPosition(PhotoInfo photo)
     {
       photo.Latitude = new Degree(-45, 30, 0, Direction.North);
-      photo.Longitude = new Degree(11, 15, 0, Direction.South);
+      photo.Longitude = new Degree(11, 15, 0, Direction.East);
     }
 
     static void AssertPosition(string file)
