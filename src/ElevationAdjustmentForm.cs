@@ -157,7 +157,7 @@ namespace GPX
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            Double newElevElevStart, newElevElevEnd, newElevTempFactor, newElevUp;
+            Double newElevStart, newElevEnd, newElevTempFactor, newElevUp;
 
             try
             {
@@ -173,13 +173,13 @@ namespace GPX
                     return;
                 }
 
-                if (!Double.TryParse(txtElevationStart.Text, out newElevElevStart))
+                if (!Double.TryParse(txtElevationStart.Text, out newElevStart))
                 {
                     MessageBox.Show(ResourceManager.GetString("GPX_ElevationAdjustmentForm_btnOK_Click2"));
                     return;
                 }
 
-                if (!Double.TryParse(txtElevationEnd.Text, out newElevElevEnd))
+                if (!Double.TryParse(txtElevationEnd.Text, out newElevEnd))
                 {
                     MessageBox.Show(ResourceManager.GetString("GPX_ElevationAdjustmentForm_btnOK_Click3"));
                     return;
@@ -215,9 +215,9 @@ namespace GPX
                 WayPoint end = _trackSegment.GetWayPointByIndex(nudToSelValue);
 
                 Double baseElev = Convert.ToDouble(start.Elevation);
-                Double adjustSeg1 = newElevElevStart - baseElev;
+                Double adjustSeg1 = newElevStart - baseElev;
 
-                Double adjustSeg3 = newElevElevEnd - newElevElevStart;
+                Double adjustSeg3 = newElevEnd - newElevStart;
 
                 Double origElevUp = Convert.ToDouble(end.Elevation - start.Elevation);
                 // The target climb is divided by the factor because the scaling step below
