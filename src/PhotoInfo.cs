@@ -80,11 +80,11 @@ namespace GPX
 
           // The hemisphere goes into the sign of the degrees, so 45° S becomes -45. Minutes and
           // seconds stay positive.
-          int a = (int)latitude.Degrees;
+          int degrees = (int)latitude.Degrees;
           if( latitudeRef == GPSLatitudeRef.South )
-            a = -(int)latitude.Degrees;
+            degrees = -(int)latitude.Degrees;
 
-          _Latitude = new Degree( a, ( int )latitude.Minutes, latitude.Seconds, Direction.North );
+          _Latitude = new Degree( degrees, ( int )latitude.Minutes, latitude.Seconds, Direction.North );
           _PreviouslyMapped = true;
         }
 
@@ -96,11 +96,11 @@ namespace GPX
           if( _ExifFile.Properties.Keys.Contains( ExifTag.GPSLongitudeRef ) )
             longitudeRef = ( GPSLongitudeRef )_ExifFile.Properties[ ExifTag.GPSLongitudeRef ].Value;
 
-          int a = (int)longitude.Degrees;
+          int degrees = (int)longitude.Degrees;
           if( longitudeRef == GPSLongitudeRef.West )
-            a = -(int)longitude.Degrees;
+            degrees = -(int)longitude.Degrees;
 
-          _Longitude = new Degree( a, ( int )longitude.Minutes, longitude.Seconds, Direction.East );
+          _Longitude = new Degree( degrees, ( int )longitude.Minutes, longitude.Seconds, Direction.East );
 
           _PreviouslyMapped = _PreviouslyMapped;
         }
