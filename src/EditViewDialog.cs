@@ -311,9 +311,9 @@ namespace GPX
       // dropdown für fotogrösse
       cmbPhotoStyle.Items.Clear();
       string desc1;
-      foreach (PhotoSize ws in System.Enum.GetValues(typeof(PhotoSize))) 
+      foreach (PhotoSize ps in System.Enum.GetValues(typeof(PhotoSize))) 
       {
-        desc1 = Utilities.EnumDescConverter.GetEnumDescription(ResourceManager,null, ws);
+        desc1 = Utilities.EnumDescConverter.GetEnumDescription(ResourceManager,null, ps);
         cmbPhotoStyle.Items.Add(desc1);
       }
       // aus den member einstellungen aktualisieren drawQuality
@@ -437,10 +437,9 @@ namespace GPX
     {
       try
       {
-        Color c_btnVis = 
-        this._TrackColorHighlight;
+        Color c = this._TrackColorHighlight;
         System.Windows.Forms.ColorDialog colorDialog1 = new System.Windows.Forms.ColorDialog();
-        colorDialog1.Color = c_btnVis;
+        colorDialog1.Color = c;
         colorDialog1.FullOpen = true;
         if (colorDialog1.ShowDialog() == DialogResult.OK) 
         {
