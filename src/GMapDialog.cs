@@ -34,8 +34,7 @@ namespace GPX
             // The image cache and the GMaps settings are process-wide, so they affect every
             // GMap.NET user in the application, not just this dialog.
             FilePureImageCache cache = new FilePureImageCache();
-            string cacheLocation = Defaults.GMapsFileCacheLocation;
-            cache.CacheLocation = cacheLocation;
+            cache.CacheLocation = Defaults.GMapsFileCacheLocation;
             GMap.NET.Internals.Cache.Instance.ImageCache = cache;
             GMap.NET.GMaps.Instance.ImageProxy = new WindowsFormsImageProxy();
             GMap.NET.GMaps.Instance.UseGeocoderCache = true;
@@ -232,10 +231,7 @@ namespace GPX
                             int xoff = (x - min.X) * _Core.Projection.TileSize.Width - _LeftOffset;
                             int yoff = (y - min.Y) * _Core.Projection.TileSize.Height - _TopOffset;
 
-                            Point drawPoint = new Point(xoff, yoff);
-
-                            Brush b = Brushes.Bisque;
-                            g.FillRectangle(b, xoff, yoff, _Core.Projection.TileSize.Width, _Core.Projection.TileSize.Height);
+                            g.FillRectangle(Brushes.Bisque, xoff, yoff, _Core.Projection.TileSize.Width, _Core.Projection.TileSize.Height);
                         }
                     }
                 }
@@ -270,8 +266,8 @@ namespace GPX
                 BoundsEx bounds = _ActiveTrackSegment.TrackBounds;
                 // This is the centre of the track bounds. It supplies the unchanging coordinate
                 // when each gridline value is projected to pixels.
-                GMap.NET.PointLatLng p = new GMap.NET.PointLatLng((double)((double)bounds.LatitudeMaximum + (double)bounds.LatitudeMinimum) / 2.0,
-                    (double)((double)bounds.LongitudeMaximum + (double)bounds.LongitudeMinimum) / 2.0);
+                GMap.NET.PointLatLng p = new GMap.NET.PointLatLng(((double)bounds.LatitudeMaximum + (double)bounds.LatitudeMinimum) / 2.0,
+                    ((double)bounds.LongitudeMaximum + (double)bounds.LongitudeMinimum) / 2.0);
 
                 Pen pen = new Pen(Color.Wheat);
                 Brush fgBrush = Brushes.White;
@@ -280,14 +276,14 @@ namespace GPX
 
                 try
                 {
-                    double pixelStep, valueStep;
+                    double stepUnit, valueStep;
                     int decimalStepDigits, widthRoundDigit;
                     double horizontalValue, verticalValue;
 
                     #region draw latitude gridlines
 
-                    // determine proper step between gridlines in pixel-space and value-space
-                    pixelStep = 0;
+                    // determine proper step between gridlines in value-space
+                    stepUnit = 0;
                     valueStep = (ltPPoint.Lat - brPPoint.Lat) / 10.0;
                     decimalStepDigits = 0;
                     // The step is rounded to one significant digit. For example, a raw step of
@@ -297,15 +293,15 @@ namespace GPX
                     widthRoundDigit = Convert.ToInt32(Math.Floor(Math.Log10(valueStep)));
                     if (widthRoundDigit >= 0)
                     {
-                        pixelStep = Convert.ToInt32(Math.Pow(10, widthRoundDigit));
+                        stepUnit = Convert.ToInt32(Math.Pow(10, widthRoundDigit));
                         decimalStepDigits = 0;
                     }
                     else
                     {
-                        pixelStep = 1.0/(Math.Pow(10, -widthRoundDigit));
+                        stepUnit = 1.0/(Math.Pow(10, -widthRoundDigit));
                         decimalStepDigits = -widthRoundDigit;
                     }
-                    valueStep = pixelStep*Math.Round(valueStep/pixelStep, 0);
+                    valueStep = stepUnit*Math.Round(valueStep/stepUnit, 0);
                     horizontalValue = 0;
                     // The first line is a multiple of the step near the bottom edge.
                     // Convert.ToInt32 rounds to nearest, so this line can lie slightly below the
@@ -336,22 +332,22 @@ namespace GPX
 
                     #region draw longitude gridlines
 
-                    // determine proper step between gridlines in pixel-space and value-space
-                    pixelStep = 0;
+                    // determine proper step between gridlines in value-space
+                    stepUnit = 0;
                     valueStep = (brPPoint.Lng - ltPPoint.Lng) / 10.0;
                     decimalStepDigits = 0;
                     widthRoundDigit = Convert.ToInt32(Math.Floor(Math.Log10(valueStep)));
                     if (widthRoundDigit >= 0)
                     {
-                        pixelStep = Convert.ToInt32(Math.Pow(10, widthRoundDigit));
+                        stepUnit = Convert.ToInt32(Math.Pow(10, widthRoundDigit));
                         decimalStepDigits = 0;
                     }
                     else
                     {
-                        pixelStep = 1.0/(Math.Pow(10, -widthRoundDigit));
+                        stepUnit = 1.0/(Math.Pow(10, -widthRoundDigit));
                         decimalStepDigits = -widthRoundDigit;
                     }
-                    valueStep = pixelStep*Math.Round(valueStep/pixelStep, 0);
+                    valueStep = stepUnit*Math.Round(valueStep/stepUnit, 0);
                     verticalValue = 0;
                     // The longitude pass mirrors the latitude pass. It runs left to right from the
                     // west edge to the east edge.
@@ -436,12 +432,9 @@ namespace GPX
                     linePoint = point;
                 }
 
-                // Next destination point becomes current.
-                Point destinationPoint = point;
+                DrawWaypoint(graphics, point, linePoint);
 
-                DrawWaypoint(graphics, destinationPoint, linePoint);
-
-                previousPoint = destinationPoint;
+                previousPoint = point;
             }
 
             SaveBitmap();
@@ -553,8 +546,8 @@ namespace GPX
             try {
                 _ActiveTrackSegment.CalculateBounds();
                 BoundsEx bounds = _ActiveTrackSegment.TrackBounds;
-                GMap.NET.PointLatLng p = new GMap.NET.PointLatLng((double)((double)bounds.LatitudeMaximum + (double)bounds.LatitudeMinimum) / 2.0,
-                    (double)((double)bounds.LongitudeMaximum + (double)bounds.LongitudeMinimum) / 2.0);
+                GMap.NET.PointLatLng p = new GMap.NET.PointLatLng(((double)bounds.LatitudeMaximum + (double)bounds.LatitudeMinimum) / 2.0,
+                    ((double)bounds.LongitudeMaximum + (double)bounds.LongitudeMinimum) / 2.0);
                 // The track centre is written back with the current culture, which is the culture
                 // double.Parse uses in btnOK_Click, so pressing Go reproduces this view.
                 txtLatitude.Text = p.Lat.ToString();
@@ -588,7 +581,7 @@ namespace GPX
                     }
                     zoom++;
                 }
-                nudZoom.Value = (decimal) currZoom;
+                nudZoom.Value = currZoom;
 
                 // Only the track fit uses the offset. Go clears it so that typed coordinates are
                 // drawn unshifted.
